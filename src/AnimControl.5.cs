@@ -11,7 +11,7 @@ public partial class AnimControl : MonoBehaviour
   		randomInteger = getRandomDance();
 	  	
 	  	// Any value of 1 or below plays HipHop1, and a value above 34 matches no branch, so
-	  	// nothing new starts. Both 5 and 32 play Belly2.
+	  	// nothing new starts. Each other value plays the move whose code it is.
 	  	if (randomInteger <= 1)
     		HipHop1();
 	  	else if (randomInteger == 2 )
@@ -75,9 +75,9 @@ public partial class AnimControl : MonoBehaviour
     	else if (randomInteger == 31 )
     		PlayHouseDancing15();
     	else if (randomInteger == 32 )
-    		Belly2();
-    	else if (randomInteger == 33 )
     		Belly3();
+    	else if (randomInteger == 33 )
+    		Belly4();
     	else if (randomInteger == 34 )
     		PlayHeadspinStart4();    	    	
    	}

@@ -456,6 +456,42 @@ public partial class AnimControl : MonoBehaviour
 			musicOff = true;
 		}
 		
+		transitionManager();
+		loadGame();
+		setFps();
+		setGraphics();
+		StartCoroutine(sizeAndPositionSprites());
+		loadButtons();
+		bringInAd();
+		
+		//billing
+		IABAndroidManager.billingSupportedEvent += billingSupportedEvent;
+		IABAndroidManager.purchaseSignatureVerifiedEvent += purchaseSignatureVerifiedEvent;
+		IABAndroidManager.purchaseSucceededEvent += purchaseSucceededEvent;
+		IABAndroidManager.purchaseCancelledEvent += purchaseCancelledEvent;
+		IABAndroidManager.purchaseRefundedEvent += purchaseRefundedEvent;
+		IABAndroidManager.purchaseFailedEvent += purchaseFailedEvent;
+		IABAndroidManager.transactionsRestoredEvent += transactionsRestoredEvent;
+		IABAndroidManager.transactionRestoreFailedEvent += transactionRestoreFailedEvent;
+		IABAndroid.init();
+		
 		yield break;
+	}
+	
+	//hue, saturation and value from 0 to 1 to a colour
+	public virtual Color HSVToRGB(float h, float s, float v)
+	{
+		float sector = h * 6 % 6;
+		int i = (int)sector;
+		float f = sector - i;
+		float p = v * (1 - s);
+		float q = v * (1 - s * f);
+		float t = v * (1 - s * (1 - f));
+		if (i == 0) return new Color(v, t, p);
+		if (i == 1) return new Color(q, v, p);
+		if (i == 2) return new Color(p, v, t);
+		if (i == 3) return new Color(p, q, v);
+		if (i == 4) return new Color(t, p, v);
+		return new Color(v, p, q);
 	}
 }
