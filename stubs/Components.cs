@@ -30,14 +30,13 @@ namespace UnityEngine
 
     public sealed class AnimationState
     {
-        public readonly string name;
-        public readonly AnimationClip clip;
+        readonly AnimationClip clip;
         public float time, speed = 1, weight;
         public bool enabled;
         public WrapMode wrapMode;
         internal float targetWeight, fadeSpeed;
 
-        internal AnimationState(string name, AnimationClip clip) { this.name = name; this.clip = clip; }
+        internal AnimationState(AnimationClip clip) { this.clip = clip; }
 
         public float length => clip.length;
         public float normalizedTime { get => time / length; set => time = value * length; }
@@ -59,7 +58,7 @@ namespace UnityEngine
 
         public AnimationState this[string name] => states.TryGetValue(name, out var s) ? s : null;
 
-        public void AddClip(AnimationClip clip, string newName) => states[newName] = new AnimationState(newName, clip);
+        public void AddClip(AnimationClip clip, string newName) => states[newName] = new AnimationState(clip);
 
         public void CrossFade(string animation) => CrossFade(animation, 0.3f, PlayMode.StopSameLayer);
         public void CrossFade(string animation, float fadeLength) => CrossFade(animation, fadeLength, PlayMode.StopSameLayer);

@@ -31,7 +31,7 @@ namespace UnityEngine
             objects.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); watched.Clear(); Scenes.Clear();
             Physics.touching.Clear();
             clock = 0; pendingLevel = null; loadedLevel = null; quit = false;
-            Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
+            Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
             Application.targetFrameRate = -1;
             Input.Reset();
             Screen.width = 960; Screen.height = 640; Screen.orientation = ScreenOrientation.LandscapeLeft;
@@ -68,7 +68,6 @@ namespace UnityEngine
         {
             Time.deltaTime = Time.timeScale / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
             clock += Time.deltaTime;
-            Time.time = (float)clock;
             Time.frameCount++;
             foreach (var b in Live()) if (!b.started && b.isActiveAndEnabled) { b.started = true; Send(b, "Start"); }
             foreach (var b in Live()) if (b.isActiveAndEnabled) Send(b, "FixedUpdate");

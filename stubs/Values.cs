@@ -33,8 +33,6 @@ namespace UnityEngine
             new Vector3(Mathf.SmoothDamp(current.x, target.x, ref currentVelocity.x, smoothTime),
                         Mathf.SmoothDamp(current.y, target.y, ref currentVelocity.y, smoothTime),
                         Mathf.SmoothDamp(current.z, target.z, ref currentVelocity.z, smoothTime));
-
-        public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
     }
 
     /// <summary>Plain rotations: kept as the Euler angles they were made from.</summary>
