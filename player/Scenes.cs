@@ -53,8 +53,8 @@ public static class Scenes
         c.animationTarget = c.anim = dancer.AddComponent<Animation>();
         foreach (var (clip, length) in new[] { ("Ma_Dance01_Subject001", 10f), ("moonwalk_1", 2.4f), ("breathing_idle_1", 4f) })
             c.anim.AddClip(new AnimationClip { name = clip, length = length }, clip);
-        foreach (var clip in clips.Where(n => Resources.Load("soldierModel@" + n) != null))
-            c.anim.AddClip((AnimationClip)Resources.Load("soldierModel@" + clip), clip);
+        foreach (var clip in clips)
+            if (Resources.Load("soldierModel@" + clip) is AnimationClip model) c.anim.AddClip(model, clip);
         var hips = Child("Ch06:Hips", dancer, 0, 0, 0);
         hips.transform.localEulerAngles = new Vector3(0, 180, 0);
         c.hipsTransform = hips.transform;
@@ -140,8 +140,9 @@ public static class Scenes
             var codes = Enumerable.Range(1, 34).Where(code => clips[code - 1].Contains(part)).ToArray();
             Set(c, style + "Array", codes);
             Set(c, style + "ArraySize", codes.Length);
-            Set(c, style + "FreeArray", codes.Intersect(free).ToArray());
-            Set(c, style + "FreeArraySize", codes.Intersect(free).Count());
+            var freeCodes = codes.Intersect(free).ToArray();
+            Set(c, style + "FreeArray", freeCodes);
+            Set(c, style + "FreeArraySize", freeCodes.Length);
         }
         c.allFreeArray = free;
         c.allFreeArraySize = free.Length;

@@ -181,7 +181,7 @@ namespace UnityEngine
     {
         internal static readonly HashSet<(BoxCollider, BoxCollider)> touching = new HashSet<(BoxCollider, BoxCollider)>();
 
-        static IEnumerable<BoxCollider> Colliders() =>
+        static List<BoxCollider> Colliders() =>
             Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<BoxCollider>()).ToList();
 
         /// <summary>The nearest box (not a trigger) that the ray enters within the distance.</summary>
@@ -214,7 +214,7 @@ namespace UnityEngine
         /// <summary>Sends OnTriggerEnter to both objects when a collider starts to touch a trigger.</summary>
         internal static void Triggers()
         {
-            var boxes = Colliders().ToList();
+            var boxes = Colliders();
             var now = new HashSet<(BoxCollider, BoxCollider)>();
             foreach (var a in boxes)
                 foreach (var b in boxes.Where(b => b != a && b.isTrigger && b.gameObject != a.gameObject))

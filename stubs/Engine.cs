@@ -69,9 +69,10 @@ namespace UnityEngine
             Time.deltaTime = Time.timeScale / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
             clock += Time.deltaTime;
             Time.frameCount++;
-            foreach (var b in Live()) if (!b.started && b.isActiveAndEnabled) { b.started = true; Send(b, "Start"); }
-            foreach (var b in Live()) if (b.isActiveAndEnabled) Send(b, "FixedUpdate");
-            foreach (var b in Live()) if (b.isActiveAndEnabled) Send(b, "Update");
+            var live = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            foreach (var b in live) if (!b.started && b.isActiveAndEnabled) { b.started = true; Send(b, "Start"); }
+            foreach (var b in live) if (b.started && b.isActiveAndEnabled) Send(b, "FixedUpdate");
+            foreach (var b in live) if (b.started && b.isActiveAndEnabled) Send(b, "Update");
             press?.Invoke();
             foreach (var c in coroutines.ToList()) c.Resume();
             foreach (var i in invokes.ToList())
@@ -80,7 +81,7 @@ namespace UnityEngine
                     i.next += i.rate;
                     Send(i.owner, i.method);
                 }
-            foreach (var b in Live()) if (b.isActiveAndEnabled) Send(b, "LateUpdate");
+            foreach (var b in live) if (b.started && b.isActiveAndEnabled) Send(b, "LateUpdate");
             foreach (var g in objects.Where(o => o.activeInHierarchy).ToList())
                 g.GetComponent<Animation>()?.Step(Time.deltaTime);
             Physics.Triggers();
@@ -96,9 +97,6 @@ namespace UnityEngine
             watched.Clear();
             if (pendingLevel != null) { var level = pendingLevel; pendingLevel = null; LoadScene(level); }
         }
-
-        static List<MonoBehaviour> Live() =>
-            objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
         /// <summary>Calls a message method by name, public or not; one that returns IEnumerator runs as a coroutine.</summary>
         internal static void Send(Component target, string method)
