@@ -397,6 +397,7 @@ public partial class AnimControl : MonoBehaviour
 		backButtonText = backButtonObject.transform.Find("Back Text 3D").gameObject;
 		
 		santaHatToggle = (GameObject)Instantiate(santaHatToggle);
+		santaHatToggle.transform.parent = pauseButtons.transform;
 		santaOffSprite = santaHatToggle.transform.Find("toggleOffSprite").gameObject;
 		
 		renderer.enabled = false; //turn glow material off at startup

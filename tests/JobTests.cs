@@ -146,7 +146,7 @@ public class JobTests : GameTest
         Do("selectTrack2", "pauseButton");
         Assert.False(track2.isPlaying);
         Assert.True(c.pauseButtons.activeInHierarchy && c.backButtonObject.activeInHierarchy);
-        Assert.False(c.pauseButtonObject.activeInHierarchy);
+        Assert.False(c.pauseButtonObject.activeInHierarchy || c.santaHatToggle.activeInHierarchy);
         Assert.True(c.unlockProText != null && c.musicOptionLabel != null);
         float alpha = c.optionLabelsMaterial.color.a;
         Engine.Run(0.2f);
@@ -302,11 +302,15 @@ public class JobTests : GameTest
         Do("HipHop2", "wait 30");
         Assert.True(Printed("pushed Joint.1"));
         Assert.True(c.santaHatJoint.rigidbody.velocity.y > 0);
+        Do("pauseButton");
+        Assert.True(c.santaHatToggle.activeInHierarchy);
         Do("toggleSantaHat");
         Assert.True(c.santaHat == null);
         Assert.False(c.santaHatToggle.renderer.enabled);
         Do("toggleSantaHat");
         Assert.True(c.santaHat != null && c.santaHatToggle.renderer.enabled);
+        Do("pauseButton");
+        Assert.False(c.santaHatToggle.activeInHierarchy);
         Do("selectTrack4");
         Assert.Equal("jingleBells60", track4.clip.name);
         Assert.Equal(140, c.Bpm);
