@@ -15,6 +15,8 @@ public partial class AnimControl : MonoBehaviour
         GameObject hundreds = null;
         GameObject tens = null;
         GameObject ones = null;
+        // The digits of the last tempo shown are removed, so only the new tempo stands.
+        foreach (GameObject digit in bpmDigits) Destroy(digit);
         // Only 1 and 2 are handled for the hundreds digit, which relies on getBpm clamping the
         // tempo to at most 240.
         if (bpmHundreds == 1) hundreds = (GameObject)Instantiate(Resources.Load("1"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
@@ -44,8 +46,7 @@ public partial class AnimControl : MonoBehaviour
         if (bpmHundreds != 0)
         {
             // The digits are parented to the teleprompt camera and spaced 0.35 apart in local x,
-            // so they move with that camera. Each call instantiates new digit objects without
-            // destroying any earlier ones.
+            // so they move with that camera.
             hundreds.transform.parent = telepromptCam.transform;
             hundreds.transform.localEulerAngles = new Vector3(0, 0, 0);
             hundreds.transform.localPosition = new Vector3(-3.0f, 0, 8);
@@ -56,6 +57,7 @@ public partial class AnimControl : MonoBehaviour
         ones.transform.parent = telepromptCam.transform;
         ones.transform.localEulerAngles = new Vector3(0, 0, 0);
         ones.transform.localPosition = new Vector3(-2.30f, 0, 8);
+        bpmDigits = new GameObject[] { hundreds, tens, ones };
     }
 
     /// <summary>

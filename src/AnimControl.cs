@@ -234,6 +234,7 @@ public partial class AnimControl : MonoBehaviour
 	public int bpmHundreds;
 	public int bpmTens;
 	public int bpmOnes;
+	private GameObject[] bpmDigits = new GameObject[3];
 	
 	public bool tapped = false;
 	

@@ -101,6 +101,7 @@ public class JobTests : GameTest
         Assert.All(c.tapTimes, t => Assert.Equal(0, t));
         Do("wait 2.5");
         Assert.Equal(0, c.tapCounts);
+        Assert.Equal(3, log.Count(l => l.StartsWith("made ") && char.IsDigit(l[5])) - log.Count(l => l.StartsWith("removed ") && char.IsDigit(l[8])));
     }
 
     [Fact]
