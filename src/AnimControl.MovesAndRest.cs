@@ -9,9 +9,8 @@ public partial class AnimControl : MonoBehaviour {
 		// The dance-move methods below all follow this pattern. The randomize flag is set only
 		// when this call was reached through the randomizer. viaRandomizer is cleared on every
 		// call, so it applies to a single move only.
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -95,9 +94,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// </summary>
 	public  virtual void PlayHipHopDance2 (){
 		
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -167,9 +165,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// </summary>
 	public  virtual void PlaySlideHipHopDance2 (){
 		
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -238,9 +235,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// for the Copy.
 	/// </summary>
 	public  virtual void PlayWaveHipHopDance7 (){
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -309,9 +305,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// for the Copy.
 	/// </summary>
 	public  virtual void PlayHipHopDancing56 (){
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -380,9 +375,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// the Copy.
 	/// </summary>
 	public  virtual void PlayHouseDancing9 (){
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -452,9 +446,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// </summary>
 	public  virtual void PlayHipHopDancing72 (){
 		
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -523,9 +516,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// the Copy.
 	/// </summary>
 	public  virtual void PlayHouseDancing15 (){
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -594,9 +586,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// the Copy.
 	/// </summary>
 	public  virtual void PlayHeadspinStart4 (){
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -667,9 +658,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// the Copy.
 	/// </summary>
 	public  virtual void Misc1 (){
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -738,9 +728,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// the Copy.
 	/// </summary>
 	public  virtual void Misc2 (){
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -810,9 +799,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// </summary>
 	public  virtual void Misc3 (){
 		
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -882,9 +870,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// </summary>
 	public  virtual void Misc4 (){
 		
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -954,9 +941,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// </summary>
 	public  virtual void Misc5 (){
 		
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -1026,9 +1012,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// </summary>
 	public  virtual void Misc6 (){
 		
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -1097,9 +1082,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// Copy.
 	/// </summary>
 	public  virtual void Misc7 (){
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;
@@ -1168,9 +1152,8 @@ public partial class AnimControl : MonoBehaviour {
 	/// for the Copy.
 	/// </summary>
 	public  virtual void Misc8 (){
-		bool changeSpeedForDoubleMove = true;
 		
-		if (viaRandomizer == changeSpeedForDoubleMove){
+		if (viaRandomizer){
 			
 			randomize = true;
 			viaRandomizer = false;

@@ -143,8 +143,7 @@ public partial class AnimControl : MonoBehaviour
 
     public virtual void HipHop1()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -178,7 +177,7 @@ public partial class AnimControl : MonoBehaviour
 
                 // This test runs after the block above has finished, so it sees the same
                 // anim1Select value. Exactly one of the two blocks runs.
-                if (anim1Select == isTrue)
+                if (anim1Select)
                 {
                     random1CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("random1Copy", 1, PlayMode.StopSameLayer);
@@ -196,7 +195,7 @@ public partial class AnimControl : MonoBehaviour
                     danceMove = 1;
                 }
 
-            if (anim1Select == isTrue)
+            if (anim1Select)
                 {
                     random1CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("random1Copy", 0.4f, PlayMode.StopSameLayer);
@@ -211,15 +210,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim1Select)
                 danceMove = 1;
 
-            if(anim1Select == isTrue)
+            if(anim1Select)
                 danceMove = 101;
         }
     }
 
     public virtual void HipHop2()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -243,7 +241,7 @@ public partial class AnimControl : MonoBehaviour
                     danceMove = 2;
                 }
 
-                if (anim2Select == isTrue)
+                if (anim2Select)
                 {
                     hip_hop_dancing_27CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("hip_hop_dancing_27Copy", 1, PlayMode.StopSameLayer);
@@ -261,7 +259,7 @@ public partial class AnimControl : MonoBehaviour
                     danceMove = 2;
                 }
 
-            if (anim2Select == isTrue)
+            if (anim2Select)
                 {
                     hip_hop_dancing_27CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("hip_hop_dancing_27Copy", 0.4f, PlayMode.StopSameLayer);
@@ -276,15 +274,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim2Select)
                 danceMove = 2;
 
-            if(anim2Select == isTrue)
+            if(anim2Select)
                 danceMove = 102;
         }
     }
 
     public virtual void HipHop3()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -307,7 +304,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 3;
                 }
-                if (anim3Select == isTrue)
+                if (anim3Select)
                 {
                     hip_hop_dancing_31CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("hip_hop_dancing_31Copy", 1, PlayMode.StopSameLayer);
@@ -324,7 +321,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 3;
                 }
-                if (anim3Select == isTrue)
+                if (anim3Select)
                 {
                     hip_hop_dancing_31CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("hip_hop_dancing_31Copy", 0.4f, PlayMode.StopSameLayer);
@@ -339,15 +336,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim3Select)
                 danceMove = 3;
 
-            if(anim3Select == isTrue)
+            if(anim3Select)
                 danceMove = 103;
         }
     }
 
     public virtual void Belly1()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -374,7 +370,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 4;
                 }
-                if (anim4Select == isTrue)
+                if (anim4Select)
                 {
                     belly3CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("belly3Copy", 1, PlayMode.StopSameLayer);
@@ -393,7 +389,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 4;
                 }
-                if (anim4Select == isTrue)
+                if (anim4Select)
                 {
                     belly3CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("belly3Copy", 0.4f, PlayMode.StopSameLayer);
@@ -408,15 +404,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim4Select)
                 danceMove = 4;
 
-            if(anim4Select == isTrue)
+            if(anim4Select)
                 danceMove = 104;
         }
     }
 
     public virtual void Belly2()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -438,7 +433,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 5;
                 }
-                if (anim5Select == isTrue)
+                if (anim5Select)
                 {
                     belly_dance_3CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("belly_dance_3Copy", 1, PlayMode.StopSameLayer);
@@ -455,7 +450,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 5;
                 }
-                if (anim5Select == isTrue)
+                if (anim5Select)
                 {
                     belly_dance_3CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("belly_dance_3Copy", 0.4f, PlayMode.StopSameLayer);
@@ -470,15 +465,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim5Select)
                 danceMove = 5;
 
-            if(anim5Select == isTrue)
+            if(anim5Select)
                 danceMove = 105;
         }
     }
 
     public virtual void Belly3()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -501,7 +495,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 32;
                 }
-                if (anim32Select == isTrue)
+                if (anim32Select)
                 {
                     arms_hip_hop_dance_6CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("arms_hip_hop_dance_6Copy", 1, PlayMode.StopSameLayer);
@@ -518,7 +512,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 32;
                 }
-                if (anim32Select == isTrue)
+                if (anim32Select)
                 {
                     arms_hip_hop_dance_6CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("arms_hip_hop_dance_6Copy", 0.4f, PlayMode.StopSameLayer);
@@ -533,15 +527,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim32Select)
                 danceMove = 32;
 
-            if(anim32Select == isTrue)
+            if(anim32Select)
                 danceMove = 132;
         }
     }
 
     public virtual void Belly4()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -564,7 +557,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 33;
                 }
-                if (anim33Select == isTrue)
+                if (anim33Select)
                 {
                     snake_hip_hop_dance_8CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("snake_hip_hop_dance_8Copy", 1, PlayMode.StopSameLayer);
@@ -581,7 +574,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 33;
                 }
-                if (anim33Select == isTrue)
+                if (anim33Select)
                 {
 
                     snake_hip_hop_dance_8CopyState.speed = Bpm / 100;
@@ -597,15 +590,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim33Select)
                 danceMove = 33;
 
-            if(anim33Select == isTrue)
+            if(anim33Select)
                 danceMove = 133;
         }
     }
 
     public virtual void Swing1()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -628,7 +620,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 6;
                 }
-                if (anim6Select == isTrue)
+                if (anim6Select)
                 {
                     swing_dancing_8CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("swing_dancing_8Copy", 1, PlayMode.StopSameLayer);
@@ -645,7 +637,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 6;
                 }
-                if (anim6Select == isTrue)
+                if (anim6Select)
                 {
                     swing_dancing_8CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("swing_dancing_8Copy", 0.4f, PlayMode.StopSameLayer);
@@ -660,15 +652,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim6Select)
                 danceMove = 6;
 
-            if(anim6Select == isTrue)
+            if(anim6Select)
                 danceMove = 106;
         }
     }
 
     public virtual void Swing2()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -691,7 +682,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 7;
                 }
-                if (anim7Select == isTrue)
+                if (anim7Select)
                 {
                     swing_dancing_10CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("swing_dancing_10Copy", 1, PlayMode.StopSameLayer);
@@ -708,7 +699,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 7;
                 }
-                if (anim7Select == isTrue)
+                if (anim7Select)
                 {
                     swing_dancing_10CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("swing_dancing_10Copy", 0.4f, PlayMode.StopSameLayer);
@@ -723,15 +714,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim7Select)
                 danceMove = 7;
 
-            if(anim7Select == isTrue)
+            if(anim7Select)
                 danceMove = 107;
         }
     }
 
     public virtual void Swing3()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -754,7 +744,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 8;
                 }
-                if (anim8Select == isTrue)
+                if (anim8Select)
                 {
                     swing_dancing_11CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("swing_dancing_11Copy", 1, PlayMode.StopSameLayer);
@@ -771,7 +761,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 8;
                 }
-                if (anim8Select == isTrue)
+                if (anim8Select)
                 {
                     swing_dancing_11CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("swing_dancing_11Copy", 0.4f, PlayMode.StopSameLayer);
@@ -786,15 +776,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim8Select)
                 danceMove = 8;
 
-            if(anim8Select == isTrue)
+            if(anim8Select)
                 danceMove = 108;
         }
     }
 
     public virtual void Swing4()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -817,7 +806,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 9;
                 }
-                if (anim9Select == isTrue)
+                if (anim9Select)
                 {
                     swing_dancing_12CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("swing_dancing_12Copy", 1, PlayMode.StopSameLayer);
@@ -834,7 +823,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 9;
                 }
-                if (anim9Select == isTrue)
+                if (anim9Select)
                 {
                     swing_dancing_12CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("swing_dancing_12Copy", 0.4f, PlayMode.StopSameLayer);
@@ -849,15 +838,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim9Select)
                 danceMove = 9;
 
-            if(anim9Select == isTrue)
+            if(anim9Select)
                 danceMove = 109;
         }
     }
 
     public virtual void Swing5()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -880,7 +868,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 10;
                 }
-                if (anim10Select == isTrue)
+                if (anim10Select)
                 {
                     swing_dancing_13CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("swing_dancing_13Copy", 1, PlayMode.StopSameLayer);
@@ -897,7 +885,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 10;
                 }
-                if (anim10Select == isTrue)
+                if (anim10Select)
                 {
                     swing_dancing_13CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("swing_dancing_13Copy", 0.4f, PlayMode.StopSameLayer);
@@ -912,15 +900,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim10Select)
                 danceMove = 10;
 
-            if(anim10Select == isTrue)
+            if(anim10Select)
                 danceMove = 110;
         }
     }
 
     public virtual void Samba1()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -943,7 +930,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 11;
                 }
-                if (anim11Select == isTrue)
+                if (anim11Select)
                 {
                     samba_dancing_9CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("samba_dancing_9Copy", 1, PlayMode.StopSameLayer);
@@ -960,7 +947,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 11;
                 }
-                if (anim11Select == isTrue)
+                if (anim11Select)
                 {
                     samba_dancing_9CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("samba_dancing_9Copy", 0.4f, PlayMode.StopSameLayer);
@@ -975,15 +962,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim11Select)
                 danceMove = 11;
 
-            if(anim11Select == isTrue)
+            if(anim11Select)
                 danceMove = 111;
         }
     }
 
     public virtual void Samba2()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -1008,7 +994,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 12;
                 }
-                if (anim12Select == isTrue)
+                if (anim12Select)
                 {
                     samba_dancing_10CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("samba_dancing_10Copy", 0.4f, PlayMode.StopSameLayer);
@@ -1025,7 +1011,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 12;
                 }
-                if (anim12Select == isTrue)
+                if (anim12Select)
                 {
                     samba_dancing_10CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("samba_dancing_10Copy", 0.4f, PlayMode.StopSameLayer);
@@ -1040,15 +1026,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim12Select)
                 danceMove = 12;
 
-            if(anim12Select == isTrue)
+            if(anim12Select)
                 danceMove = 112;
         }
     }
 
     public virtual void Samba3()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -1071,7 +1056,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 13;
                 }
-                if (anim13Select == isTrue)
+                if (anim13Select)
                 {
                     samba_dancing_11CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("samba_dancing_11Copy", 1, PlayMode.StopSameLayer);
@@ -1088,7 +1073,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 13;
                 }
-                if (anim13Select == isTrue)
+                if (anim13Select)
                 {
                     samba_dancing_11CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("samba_dancing_11Copy", 0.4f, PlayMode.StopSameLayer);
@@ -1103,15 +1088,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim13Select)
                 danceMove = 13;
 
-            if(anim13Select == isTrue)
+            if(anim13Select)
                 danceMove = 113;
         }
     }
 
     public virtual void Samba4()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -1134,7 +1118,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 14;
                 }
-                if (anim14Select == isTrue)
+                if (anim14Select)
                 {
                     samba_dancing_12CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("samba_dancing_12Copy", 1, PlayMode.StopSameLayer);
@@ -1151,7 +1135,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 14;
                 }
-                if (anim14Select == isTrue)
+                if (anim14Select)
                 {
                     samba_dancing_12CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("samba_dancing_12Copy", 0.4f, PlayMode.StopSameLayer);
@@ -1166,15 +1150,14 @@ public partial class AnimControl : MonoBehaviour
             if(!anim14Select)
                 danceMove = 14;
 
-            if(anim14Select == isTrue)
+            if(anim14Select)
                 danceMove = 114;
         }
     }
 
     public virtual void Samba5()
     {
-        bool isTrue = true;
-        if (viaRandomizer == isTrue)
+        if (viaRandomizer)
         {
             randomize = true;
             viaRandomizer = false;
@@ -1197,7 +1180,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 15;
                 }
-                if (anim15Select == isTrue)
+                if (anim15Select)
                 {
                     samba_dancing_16CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("samba_dancing_16Copy", 1, PlayMode.StopSameLayer);
@@ -1214,7 +1197,7 @@ public partial class AnimControl : MonoBehaviour
                     countQueues += 1;
                     danceMove = 15;
                 }
-                if (anim15Select == isTrue)
+                if (anim15Select)
                 {
                     samba_dancing_16CopyState.speed = Bpm / 100;
                     animationTarget.CrossFade("samba_dancing_16Copy", 0.4f, PlayMode.StopSameLayer);
@@ -1229,7 +1212,7 @@ public partial class AnimControl : MonoBehaviour
             if(!anim15Select)
                 danceMove = 15;
 
-            if(anim15Select == isTrue)
+            if(anim15Select)
                 danceMove = 115;
         }
     }

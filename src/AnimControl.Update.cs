@@ -24,8 +24,6 @@ public partial class AnimControl : MonoBehaviour
         var label_3 = default(Color);
         var alpha_3 = default(float);
 
-        // isTrue is always true here, so comparing a flag with it is the same as testing the flag.
-        var isTrue = true;
 
         //ORIENTATION FOLLOWS PORTRAIT / UPSIDE-DOWN PORTRAIT ON IPAD
         if (isIpad1 || isIpad2)
@@ -173,7 +171,7 @@ public partial class AnimControl : MonoBehaviour
                         // cover more than half the screen height and start in the opposite half.
                         // Screen y grows upward. Example: with height 1000, starting at y 800 and
                         // ending at y 250 gives −550, which calls Rest.
-                        if (couldBeSwipe == isTrue && swipeDist > minSwipeDist)
+                        if (couldBeSwipe && swipeDist > minSwipeDist)
                         {
                             swipeVector = isTapped.position - startPos;
                             if (swipeVector.y < -0.5f * screenHeight && startPos.y > 0.5f * screenHeight)
@@ -376,7 +374,7 @@ public partial class AnimControl : MonoBehaviour
         }
         // The reset-view hint appears 10 s after the first real rotation. viewAlertTimer counts
         // even while paused.
-        if (didActualRotate == isTrue && resetViewYet == false)
+        if (didActualRotate && resetViewYet == false)
         {
             viewAlertTimer += Time.deltaTime;
             if (viewAlertTimer > 10)
@@ -408,7 +406,7 @@ public partial class AnimControl : MonoBehaviour
         }
 
         //move shadow to correct centered target position under bot
-        if (shadowEnabled == isTrue)
+        if (shadowEnabled)
         {
             // The shadow sits at a fixed height of −9.4. Its x and z are 20% hips and 40% each
             // foot. Example: hips x 1 and feet x 2 and −1 give 0.2 + 0.8 − 0.4 = 0.6. Its scale is
@@ -510,7 +508,7 @@ public partial class AnimControl : MonoBehaviour
 
             // randomizeInterval is set here so the end-of-move check further down runs once per
             // interval rather than every frame.
-            if (randomize == isTrue)
+            if (randomize)
                 randomizeInterval = true;
             else
                 randomizeInterval = false;
@@ -525,7 +523,7 @@ public partial class AnimControl : MonoBehaviour
         }
 
         //times ending of walk loop copy on animations
-        if (walkCycleOn == isTrue)
+        if (walkCycleOn)
         {
             walkCycleTimer += Time.deltaTime;
             if (walkCycleTimer > walkState.length)
@@ -538,7 +536,7 @@ public partial class AnimControl : MonoBehaviour
 
         //Checks if Standing By, then checks which animation to Move in, how long it's been in standBy, and for Bad Position and Bad Clip Zone
         //Finds distance past certain radius and concatinates that variable into CrossFade durations so barrel and backing and corners all time correctly
-        if (runStandBy == isTrue)
+        if (runStandBy)
         {
             // The moonwalk back toward the centre starts only once per standby, guarded by
             // moonwalkCalled. It is skipped in badClipZone and unless the hips' yaw lies between
@@ -1289,7 +1287,7 @@ public partial class AnimControl : MonoBehaviour
             }
             // Checked after the dance chain, under the same badPosition rule. It fades to
             // breathing_idle_1 over 1 s and clears isResting, so the rest request is used once.
-            if (!badPosition && isResting == isTrue)
+            if (!badPosition && isResting)
             {
                 animationTarget.CrossFade("breathing_idle_1", 1, PlayMode.StopSameLayer);
                 walkState.wrapMode = WrapMode.ClampForever;
@@ -1302,7 +1300,7 @@ public partial class AnimControl : MonoBehaviour
         }
 
         //tap Train Button mode for Bpm -- times 2 taps before it starts counting so it weighs second tap time to first instead of Bpm snapping to 0
-        if (tapTimerTapped == isTrue)
+        if (tapTimerTapped)
             tapTimer += Time.deltaTime;
         // Two seconds without a qualifying tap ends the tap-tempo session. Counts, flags and
         // stored times are all cleared, so the next tap starts over.
@@ -1317,7 +1315,7 @@ public partial class AnimControl : MonoBehaviour
         // An interval is recorded only after at least two taps and only while the gap is between
         // 0.25 and 2 s. A gap of 2 s or more is handled by the reset above in the same frame,
         // before this check runs.
-        if (tapped == isTrue && tapCounts >= 2 && tapTimer < 2 && tapTimer > 0.25f)
+        if (tapped && tapCounts >= 2 && tapTimer < 2 && tapTimer > 0.25f)
         {
             // The array write is bounds-guarded. The checked increment throws OverflowException
             // instead of wrapping. Once the counter passes tapTimeArraySize, the stored times are
@@ -1339,14 +1337,14 @@ public partial class AnimControl : MonoBehaviour
         //reset animations if stuck stuck after bpm has changed and can't get out of standBy
         if (BpmLast != Bpm)
         {
-            if (randomize == isTrue)
+            if (randomize)
                 viaRandomizer = true;
             ResetAnimations();
             BpmLast = Bpm;
         }
 
         //when the current dance move has played long enough, switch to a random move
-        if (randomizeInterval == isTrue)
+        if (randomizeInterval)
         {
             randomizeInterval = false;
             if (danceMove == 1)
