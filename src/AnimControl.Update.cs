@@ -6,24 +6,7 @@ public partial class AnimControl : MonoBehaviour
     public virtual void Update()
     {
         // Update reads input, moves the menu and shadow, shows hints and drives the dance state
-        // each frame. These scratch values are declared up front and overwritten before they are
-        // read.
-        var isTapped = default(Touch);
-        var B_t_Phase = default(TouchPhase);
-        var mousePos = default(Vector3);
-        var newX = default(float);
-        var newVector = default(Vector3);
-        var newX_1 = default(float);
-        var newVector_1 = default(Vector3);
-        var label = default(Color);
-        var alpha = default(float);
-        var label_1 = default(Color);
-        var alpha_1 = default(float);
-        var label_2 = default(Color);
-        var alpha_2 = default(float);
-        var label_3 = default(Color);
-        var alpha_3 = default(float);
-
+        // each frame.
 
         //ORIENTATION FOLLOWS PORTRAIT / UPSIDE-DOWN PORTRAIT ON IPAD
         if (isIpad1 || isIpad2)
@@ -66,22 +49,22 @@ public partial class AnimControl : MonoBehaviour
                 if (Input.touchCount > 0)
                 {
                     // Only the first touch is read; any other fingers are ignored.
-                    isTapped = Input.touches[0];
-                    B_t_Phase = isTapped.phase;
+                    Touch touch = Input.touches[0];
+                    TouchPhase phase = touch.phase;
                     // The start point and the menu's x position are captured once, at Began. Later
                     // frames offset from these values, so dragging does not accumulate error from
                     // frame to frame.
-                    if (B_t_Phase == TouchPhase.Began)
+                    if (phase == TouchPhase.Began)
                     {
                         couldBeSwipe = true;
                         checkForTap = true;
                         checkForTapTimer = 0;
-                        startPos = isTapped.position;
+                        startPos = touch.position;
                         telepromptStartPos = telepromptButtons.localPosition.x;
                     }
-                    else if (B_t_Phase == TouchPhase.Stationary)
+                    else if (phase == TouchPhase.Stationary)
                     {
-                        swipeDist = (isTapped.position - startPos).magnitude;
+                        swipeDist = (touch.position - startPos).magnitude;
                         // A press held longer than 0.5 s becomes a hold and rotates every frame.
                         // Right of 60% of the width calls rotateLeft, left of 40% calls
                         // rotateRight, and the middle band centres the view. Example: on a screen
@@ -94,11 +77,11 @@ public partial class AnimControl : MonoBehaviour
                             // eighth rotates.
                             if (telepromptOut)
                             {
-                                if (isTapped.position.y > 0.5f * screenHeight)
+                                if (touch.position.y > 0.5f * screenHeight)
                                 {
-                                    if (isTapped.position.x > 0.6f * screenWidth)
+                                    if (touch.position.x > 0.6f * screenWidth)
                                         rotateLeft();
-                                    else if (isTapped.position.x < 0.4f * screenWidth)
+                                    else if (touch.position.x < 0.4f * screenWidth)
                                         rotateRight();
                                     else
                                         centerRotation();
@@ -106,11 +89,11 @@ public partial class AnimControl : MonoBehaviour
                             }
                             else
                             {
-                                if (isTapped.position.y > 0.125f * screenHeight)
+                                if (touch.position.y > 0.125f * screenHeight)
                                 {
-                                    if (isTapped.position.x > 0.6f * screenWidth)
+                                    if (touch.position.x > 0.6f * screenWidth)
                                         rotateLeft();
-                                    else if (isTapped.position.x < 0.4f * screenWidth)
+                                    else if (touch.position.x < 0.4f * screenWidth)
                                         rotateRight();
                                     else
                                         centerRotation();
@@ -118,21 +101,20 @@ public partial class AnimControl : MonoBehaviour
                             }
                         }
                     }
-                    else if (B_t_Phase == TouchPhase.Moved)
+                    else if (phase == TouchPhase.Moved)
                     {
-                        swipeDist = (isTapped.position - startPos).magnitude;
-                        swipeVector = isTapped.position - startPos;
+                        swipeDist = (touch.position - startPos).magnitude;
+                        swipeVector = touch.position - startPos;
                         if (telepromptOut)
                         {
-                            if (isTapped.position.y < 0.45f * screenHeight)
+                            if (touch.position.y < 0.45f * screenHeight)
                             {
                                 // The menu's new x is its start x plus a quarter of
                                 // telepromptFactor times the horizontal swipe. Example: start 0,
                                 // factor 2 and a swipe of 200 px give x = 100. The value is
                                 // absolute from the start, not added per frame.
-                                newX = telepromptStartPos + 0.25f * telepromptFactor * swipeVector.x;
-                                newVector = telepromptButtons.localPosition;
-                                newVector.x = newX;
+                                Vector3 newVector = telepromptButtons.localPosition;
+                                newVector.x = telepromptStartPos + 0.25f * telepromptFactor * swipeVector.x;
                                 telepromptButtons.localPosition = newVector;
                             }
                         }
@@ -140,11 +122,11 @@ public partial class AnimControl : MonoBehaviour
                         {
                             if (telepromptOut)
                             {
-                                if (isTapped.position.y > 0.5f * screenHeight)
+                                if (touch.position.y > 0.5f * screenHeight)
                                 {
-                                    if (isTapped.position.x > 0.6f * screenWidth)
+                                    if (touch.position.x > 0.6f * screenWidth)
                                         rotateLeft();
-                                    else if (isTapped.position.x < 0.4f * screenWidth)
+                                    else if (touch.position.x < 0.4f * screenWidth)
                                         rotateRight();
                                     else
                                         centerRotation();
@@ -152,11 +134,11 @@ public partial class AnimControl : MonoBehaviour
                             }
                             else
                             {
-                                if (isTapped.position.y > 0.125f * screenHeight)
+                                if (touch.position.y > 0.125f * screenHeight)
                                 {
-                                    if (isTapped.position.x > 0.6f * screenWidth)
+                                    if (touch.position.x > 0.6f * screenWidth)
                                         rotateLeft();
-                                    else if (isTapped.position.x < 0.4f * screenWidth)
+                                    else if (touch.position.x < 0.4f * screenWidth)
                                         rotateRight();
                                     else
                                         centerRotation();
@@ -164,16 +146,16 @@ public partial class AnimControl : MonoBehaviour
                             }
                         }
                     }
-                    else if (B_t_Phase == TouchPhase.Ended)
+                    else if (phase == TouchPhase.Ended)
                     {
-                        swipeDist = (isTapped.position - startPos).magnitude;
+                        swipeDist = (touch.position - startPos).magnitude;
                         // A swipe counts only beyond minSwipeDist. A vertical swipe must also
                         // cover more than half the screen height and start in the opposite half.
                         // Screen y grows upward. Example: with height 1000, starting at y 800 and
                         // ending at y 250 gives −550, which calls Rest.
                         if (couldBeSwipe && swipeDist > minSwipeDist)
                         {
-                            swipeVector = isTapped.position - startPos;
+                            swipeVector = touch.position - startPos;
                             if (swipeVector.y < -0.5f * screenHeight && startPos.y > 0.5f * screenHeight)
                             {
                                 Rest();
@@ -202,16 +184,16 @@ public partial class AnimControl : MonoBehaviour
                             // Taps at or below deadzoneY are ignored. With the menu out, only the
                             // top half records a tap time. tapped is still set anywhere above
                             // deadzoneY.
-                            if (isTapped.position.y > deadzoneY)
+                            if (touch.position.y > deadzoneY)
                             {
                                 if (telepromptOut)
                                 {
-                                    if (isTapped.position.y > 0.5f * screenHeight)
+                                    if (touch.position.y > 0.5f * screenHeight)
                                         tapTime();
                                 }
                                 else
                                 {
-                                    if (isTapped.position.y > deadzoneY)
+                                    if (touch.position.y > deadzoneY)
                                         tapTime();
                                 }
                                 tapped = true;                                   //used for "tap to BPM" feature
@@ -234,7 +216,7 @@ public partial class AnimControl : MonoBehaviour
             }
             else if (!paused || isHelp)
             {
-                mousePos = Input.mousePosition;
+                Vector3 mousePos = Input.mousePosition;
                 if (Input.anyKey)
                 {
                     if (!couldBeSwipe)
@@ -259,10 +241,9 @@ public partial class AnimControl : MonoBehaviour
                         {
                             if (mousePos.y < 0.45f * screenHeight)
                             {
-                                newX_1 = telepromptStartPos + 0.25f * telepromptFactor * swipeVector.x;
-                                newVector_1 = telepromptButtons.localPosition;
-                                newVector_1.x = newX_1;
-                                telepromptButtons.localPosition = newVector_1;
+                                Vector3 newVector = telepromptButtons.localPosition;
+                                newVector.x = telepromptStartPos + 0.25f * telepromptFactor * swipeVector.x;
+                                telepromptButtons.localPosition = newVector;
                             }
                         }
                         if (checkForTapTimer > 0.5f)
@@ -448,17 +429,15 @@ public partial class AnimControl : MonoBehaviour
             {
                 if (framerateModeIndex == 0)
                 {
-                    alpha = optionLabelsMaterial.color.a + 0.02f;
-                    label = optionLabelsMaterial.color;
-                    label.a = alpha;
+                    Color label = optionLabelsMaterial.color;
+                    label.a += 0.02f;
                     optionLabelsMaterial.color = label;
                 }
                 else if (framerateModeIndex == 1)
                 {
-                    alpha_1 = optionLabelsMaterial.color.a + 0.03f;
-                    label_1 = optionLabelsMaterial.color;
-                    label_1.a = alpha_1;
-                    optionLabelsMaterial.color = label_1;
+                    Color label = optionLabelsMaterial.color;
+                    label.a += 0.03f;
+                    optionLabelsMaterial.color = label;
                 }
             }
             else
@@ -468,17 +447,15 @@ public partial class AnimControl : MonoBehaviour
             {
                 if (framerateModeIndex == 0)
                 {
-                    alpha_2 = optionLabelsMaterial.color.a - 0.02f;
-                    label_2 = optionLabelsMaterial.color;
-                    label_2.a = alpha_2;
-                    optionLabelsMaterial.color = label_2;
+                    Color label = optionLabelsMaterial.color;
+                    label.a -= 0.02f;
+                    optionLabelsMaterial.color = label;
                 }
                 if (framerateModeIndex == 1)
                 {
-                    alpha_3 = optionLabelsMaterial.color.a - 0.03f;
-                    label_3 = optionLabelsMaterial.color;
-                    label_3.a = alpha_3;
-                    optionLabelsMaterial.color = label_3;
+                    Color label = optionLabelsMaterial.color;
+                    label.a -= 0.03f;
+                    optionLabelsMaterial.color = label;
                 }
             }
             else
