@@ -325,20 +325,18 @@ public partial class AnimControl : MonoBehaviour
     	// The check runs before the move, so a step of 30 from x = -60 still happens. On the
     	// 30-unit grid the menu therefore stops at -90.
     	if (telepromptButtons.localPosition.x >= -60) {
-      	float newXPosition = telepromptButtons.localPosition.x-30;
       	Vector3 newPosition = telepromptButtons.localPosition;
-      	newPosition.x = newXPosition;
-      	var temp = telepromptButtons.localPosition = newPosition;
+      	newPosition.x = telepromptButtons.localPosition.x-30;
+      	telepromptButtons.localPosition = newPosition;
     	}
     }
     
     public virtual void scrollRight() {
     	// This mirrors scrollLeft. On the 30-unit grid the menu's rightmost stop is 90.
     	if (telepromptButtons.localPosition.x <= 60) {
-      	float newXPosition = telepromptButtons.localPosition.x+30;
       	Vector3 newPosition = telepromptButtons.localPosition;
-      	newPosition.x = newXPosition;
-      	var temp = telepromptButtons.localPosition = newPosition;
+      	newPosition.x = telepromptButtons.localPosition.x+30;
+      	telepromptButtons.localPosition = newPosition;
       }
     }
     

@@ -26,16 +26,14 @@ public partial class AnimControl : MonoBehaviour
 		randomSambaButtonHiRes.SetActiveRecursively(true);
 		musicPickerHiRes.SetActiveRecursively(true);
 		pauseButtonHiRes.transform.localScale = new Vector3(screenWidth / 960, screenWidth / 960, 1);
-		float xOffset = (4.95f / screenAspectFactor);
 		Vector3 pausePosition = pauseButtonHiRes.transform.localPosition;
-		pausePosition.x = xOffset;
+		pausePosition.x = 4.95f / screenAspectFactor;
 		pauseButtonHiRes.transform.localPosition = pausePosition;
 		pauseButtonText.transform.localScale = new Vector3(3f, 3f, 1f);
 		telepromptButtonHiRes.transform.localScale = new Vector3(screenWidth / 700, screenWidth / 700, 1);
 		backButtonHiRes.transform.localScale = new Vector3(screenWidth / 960, screenWidth / 960, 1);
-		float xOffset2 = (4.95f / screenAspectFactor);
 		Vector3 backPosition = backButtonHiRes.transform.localPosition;
-		backPosition.x = xOffset2;
+		backPosition.x = 4.95f / screenAspectFactor;
 		backButtonHiRes.transform.localPosition = backPosition;
 		backButtonText.transform.localScale = new Vector3(.35f / backButtonHiRes.transform.localScale.x, .35f / backButtonHiRes.transform.localScale.y, 1);
 		musicButtonHiRes.transform.localScale = new Vector3(screenWidth / 1200, screenWidth / 1370, 1);
@@ -67,9 +65,8 @@ public partial class AnimControl : MonoBehaviour
 		randomSambaButtonHiRes.transform.localScale = new Vector3(screenWidth / 623, screenWidth / 872, 1);
 		randomSambaButtonText.transform.localScale = new Vector3(2.08f / randomSambaButtonHiRes.transform.localScale.x, 2.255f / randomSambaButtonHiRes.transform.localScale.y, 1);
 		musicPickerHiRes.transform.localScale = new Vector3(screenWidth / 200, screenWidth / 250, 1);
-		float xOffset7 = (-4.95f / screenAspectFactor);
 		Vector3 musicPickerPosition = musicPickerHiRes.transform.localPosition;
-		musicPickerPosition.x = xOffset7;
+		musicPickerPosition.x = -4.95f / screenAspectFactor;
 		musicPickerHiRes.transform.localPosition = musicPickerPosition;
 		backButtonHiRes.SetActiveRecursively(false);
 		musicButtonHiRes.SetActiveRecursively(false);
@@ -82,31 +79,27 @@ public partial class AnimControl : MonoBehaviour
 		testBuyButtonHiRes.SetActiveRecursively(false);
 		testRefundButtonHiRes.SetActiveRecursively(false);
 		musicPickerHiRes.SetActiveRecursively(false);
-		GameObject[] tmp_array = freeButtonsArray;
-		foreach(GameObject tmp_object in tmp_array)
+		foreach(GameObject button in freeButtonsArray)
 		{
-		tmp_object.SetActiveRecursively(true);
-		tmp_object.transform.localScale = new Vector3(screenWidth / 800, screenWidth / 800, 1);
+		button.SetActiveRecursively(true);
+		button.transform.localScale = new Vector3(screenWidth / 800, screenWidth / 800, 1);
 		}
-		GameObject[] tmp_array2 = proButtonsArray;
-		foreach(GameObject tmp_object2 in tmp_array2)
+		foreach(GameObject button in proButtonsArray)
 		{
-		tmp_object2.SetActiveRecursively(true);
-		tmp_object2.transform.localScale = new Vector3(screenWidth / 800, screenWidth / 800, 1);
-		tmp_object2.SetActiveRecursively(false);
+		button.SetActiveRecursively(true);
+		button.transform.localScale = new Vector3(screenWidth / 800, screenWidth / 800, 1);
+		button.SetActiveRecursively(false);
 		}
-		GameObject[] tmp_array3 = proLabelsArray;
-		foreach(GameObject tmp_object3 in tmp_array3)
+		foreach(GameObject label in proLabelsArray)
 		{
-		tmp_object3.SetActiveRecursively(true);
-		tmp_object3.transform.localScale = new Vector3(screenWidth / 800, screenWidth / 800, 1);
+		label.SetActiveRecursively(true);
+		label.transform.localScale = new Vector3(screenWidth / 800, screenWidth / 800, 1);
 		}
-		GameObject[] tmp_array4 = musicPlayerButtonsArray;
-		foreach(GameObject tmp_object4 in tmp_array4)
+		foreach(GameObject button in musicPlayerButtonsArray)
 		{
-		tmp_object4.SetActiveRecursively(true);
-		tmp_object4.transform.localScale = new Vector3(screenWidth / 640, screenWidth / 640, 1);
-		tmp_object4.SetActiveRecursively(false);
+		button.SetActiveRecursively(true);
+		button.transform.localScale = new Vector3(screenWidth / 640, screenWidth / 640, 1);
+		button.SetActiveRecursively(false);
 		}
 		yield return null;
 	}

@@ -66,15 +66,9 @@ public partial class AnimControl : MonoBehaviour
     /// </summary>
     public virtual IEnumerator zeroTapTimes()
     {
-        int i = 0;
+        for (int i = 0; i < tapTimeArraySize; i++)
         {
-            i = 0;
-            while ((i <= (tapTimeArraySize - 1)))
-            {
-                tapTimes[i] = 0;
-                i = (i + 1);
-            }
-            
+            tapTimes[i] = 0;
         }
 
         // The array is cleared at once, but the counters are only reset after one frame.
@@ -92,35 +86,28 @@ public partial class AnimControl : MonoBehaviour
     /// </summary>
     public virtual void getBpm()
     {
-        int i = 0;
-        int j = 0;
-        float k = 0;
-        float l = 0;
+        int count = 0;
+        float sum = 0;
+        float mean = 0;
+        for (int i = 0; i < tapTimeArraySize; i++)
         {
-            i = 0;
-            while ((i <= (tapTimeArraySize - 1)))
+            if (tapTimes[i] != 0)
             {
-                if ((tapTimes[i] != 0))
-                {
-                    j = (j + 1);
-                    k = (tapTimes[i] + k);
-                    // The running mean is recomputed on every non-zero slot, so l ends as the mean
-                    // of all of them.
-                    l = (k / j);
-                }
-                
-                i = (i + 1);
+                count++;
+                sum += tapTimes[i];
+                // The running mean is recomputed on every non-zero slot, so it ends as the mean
+                // of all of them.
+                mean = sum / count;
             }
-            
         }
-        // Bpm is 60 divided by the mean interval l over the non-zero tap slots only. Example:
-        // intervals 0.5 and 0.5 give l = 0.5, so Bpm = 120. If every slot is zero, l stays 0 and
-        // 60/0 is positive infinity, which the clamp below turns into 240.
-        Bpm = (60 / l);
+        // Bpm is 60 divided by the mean interval over the non-zero tap slots only. Example:
+        // intervals 0.5 and 0.5 give a mean of 0.5, so Bpm = 120. If every slot is zero, the mean
+        // stays 0 and 60/0 is positive infinity, which the clamp below turns into 240.
+        Bpm = 60 / mean;
         // The tempo is clamped to 30..240 before rounding, which keeps displayBpm's hundreds digit
         // in 0..2. The negated comparisons also send a NaN Bpm to 30.
-        if ((!(Bpm >= 30))) Bpm = 30;
-        else if ((!(Bpm <= 240))) Bpm = 240;
+        if (!(Bpm >= 30)) Bpm = 30;
+        else if (!(Bpm <= 240)) Bpm = 240;
         Bpm = Mathf.Round(Bpm);
     }
 
@@ -783,13 +770,9 @@ public partial class AnimControl : MonoBehaviour
     {
         yield return null;
         GameObject[] renderUs = GameObject.FindGameObjectsWithTag("medRes");
-        int i = 0;
-        GameObject[] objects = renderUs;
-        int count = objects.Length;
-        for (int n = 0; n < count; ++n)
+        foreach (GameObject renderMe in renderUs)
         {
-            objects[i].renderer.enabled = true;
-            i = (i + 1);
+            renderMe.renderer.enabled = true;
         }
         
     }
@@ -798,13 +781,9 @@ public partial class AnimControl : MonoBehaviour
     {
         yield return null;
         GameObject[] renderUs = GameObject.FindGameObjectsWithTag("medRes");
-        int i = 0;
-        GameObject[] objects = renderUs;
-        int count = objects.Length;
-        for (int n = 0; n < count; ++n)
+        foreach (GameObject renderMe in renderUs)
         {
-            objects[i].renderer.enabled = false;
-            i = (i + 1);
+            renderMe.renderer.enabled = false;
         }
         
     }
