@@ -1294,13 +1294,12 @@ public partial class AnimControl : MonoBehaviour
         // before this check runs.
         if (tapped && tapCounts >= 2 && tapTimer < 2 && tapTimer > 0.25f)
         {
-            // The array write is bounds-guarded. The checked increment throws OverflowException
-            // instead of wrapping. Once the counter passes tapTimeArraySize, the stored times are
-            // cleared instead of recomputing Bpm. Example: with size 8, intervals 1 to 8 each
-            // update Bpm, and the 9th clears the list.
+            // The array write is bounds-guarded. Once the counter passes tapTimeArraySize, the
+            // stored times are cleared instead of recomputing Bpm. Example: with size 8, intervals
+            // 1 to 8 each update Bpm, and the 9th clears the list.
             if (tapTimerDataCounter < tapTimeArraySize)
                 tapTimes[tapTimerDataCounter] = tapTimer;
-            tapTimerDataCounter = checked(tapTimerDataCounter + 1);
+            tapTimerDataCounter++;
             if (tapTimerDataCounter <= tapTimeArraySize)
                 getBpm();
             else

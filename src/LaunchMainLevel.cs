@@ -23,8 +23,8 @@ public class LaunchMainLevel : MonoBehaviour{
           		isIpad = true;
  				}
  				
-				screenHeight = (float) Screen.height;
- 				screenWidth = (float) Screen.width;
+				screenHeight = Screen.height;
+ 				screenWidth = Screen.width;
  				screenAverage = (screenHeight + screenWidth)/2;
  
  				mainCamera.orthographic = true;
