@@ -48,14 +48,14 @@ public partial class AnimControl : MonoBehaviour
         // with the camera's facing.
         tapInstance.transform.parent = telepromptCam.transform;
         tapInstance.transform.localEulerAngles = new Vector3(0, 0, 0);
-        Vector3 vt = telepromptCam.camera.ScreenToViewportPoint(Input.mousePosition);
+        Vector3 viewportPoint = telepromptCam.camera.ScreenToViewportPoint(Input.mousePosition);
         // Viewport z is a distance from the camera. The point is projected at depth 3.5 to match
         // the z offset used just below.
-        vt.z = 3.5f;
-        Vector3 pn = telepromptCam.camera.ViewportToWorldPoint(vt);
+        viewportPoint.z = 3.5f;
+        Vector3 worldPoint = telepromptCam.camera.ViewportToWorldPoint(viewportPoint);
         // Z is taken from the camera's position plus 3.5, not from the projected point. Only x and
         // y follow the tap.
-        tapInstance.transform.position = new Vector3(pn.x, pn.y, telepromptCam.transform.position.z + 3.5f);
+        tapInstance.transform.position = new Vector3(worldPoint.x, worldPoint.y, telepromptCam.transform.position.z + 3.5f);
     }
 
     //bpm
