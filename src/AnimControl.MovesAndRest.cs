@@ -1224,7 +1224,7 @@ public partial class AnimControl : MonoBehaviour {
 	public  virtual void Rest (){
 	// The current move must be saved first, because the music-off branch below clears danceMove to
 	// 0.
-	lastDanceMove = ((int)(danceMove));
+	lastDanceMove = (int)danceMove;
 		
 		
 		if (!badPosition){

@@ -52,7 +52,7 @@ IEnumerator instanceLogo(){
  				DontDestroyOnLoad (logo);
  				// The scale follows the average screen side. For example, on 1024 by 768 the
  				// average is 896, giving a scale of 62.72.
- 				logo.transform.localScale = new Vector3(.07f * screenAverage, .07f * screenAverage, .07f * screenAverage);;
+ 				logo.transform.localScale = new Vector3(.07f * screenAverage, .07f * screenAverage, .07f * screenAverage);
  				yield return null;
  	
  		}
